@@ -228,7 +228,7 @@ namespace CaesarsPalaceBJ {
 		// 画像を取得
 		public Bitmap CaptureScreen(bool drawGrid) {
             // Grid lines go on a copy, so CapturedImage stays unmarked for template matching.
-            CapturedImage = CaptureForm.CaptureScreen();
+            CapturedImage = ResizeImage( CaptureForm.CaptureScreen(), new Size( 160, 144 ) );
             Bitmap ret = new Bitmap( CapturedImage );
 
             if( drawGrid ) {
