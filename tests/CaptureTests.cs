@@ -26,7 +26,12 @@ namespace CaesarsPalaceBJ.Tests {
         }
 
         [Fact]
-        public void ResizeImageTakesEverySecondPixelOfADoubleSizeCapture() {
+        public void CaptureIsScaledTo160x144TakingEverySecondPixelOfADoubleSizeRegion() {
+            var front = new Front();
+            front.CaptureForm.ClientSize = new Size( 320, 288 );
+            front.CaptureScreen( true );
+            Assert.Equal( new Size( 160, 144 ), front.CapturedImage.Size );
+
             var src = new Bitmap( 320, 288 );
             for( int y = 0; y < 288; y++ ) {
                 for( int x = 0; x < 320; x++ ) {
@@ -34,7 +39,7 @@ namespace CaesarsPalaceBJ.Tests {
                 }
             }
 
-            Bitmap image = new Front().ResizeImage( src, new Size( 160, 144 ) );
+            Bitmap image = front.ResizeImage( src, new Size( 160, 144 ) );
 
             Assert.Equal( new Size( 160, 144 ), image.Size );
             for( int i = 0; i < 144; i++ ) {
