@@ -9,6 +9,10 @@ namespace GBScreenCapture {
     /// hides it, so it can be shown again and keeps its place.
     /// </summary>
     public class GBScrennCaptureRegionForm : Form {
+        // Where the client area was when the form was closed: a window manager may move a hidden
+        // window, so the place is kept here.
+        Point closedOrigin;
+
         public GBScrennCaptureRegionForm() {
             Text = "取込位置";
             TopMost = true;
@@ -17,6 +21,7 @@ namespace GBScreenCapture {
 
         protected override void OnFormClosing( FormClosingEventArgs e ) {
             if( e.CloseReason == CloseReason.UserClosing ) {
+                closedOrigin = PointToScreen( Point.Empty );
                 e.Cancel = true;
                 Hide();
             }
@@ -28,10 +33,10 @@ namespace GBScreenCapture {
         /// screen.
         /// </summary>
         public Bitmap CaptureScreen() {
-            Rectangle region = RectangleToScreen( ClientRectangle );
-            Bitmap image = new Bitmap( region.Width, region.Height );
+            Point origin = Visible ? PointToScreen( Point.Empty ) : closedOrigin;
+            Bitmap image = new Bitmap( ClientSize.Width, ClientSize.Height );
             using( Graphics g = Graphics.FromImage( image ) ) {
-                g.CopyFromScreen( region.Location, Point.Empty, region.Size );
+                g.CopyFromScreen( origin, Point.Empty, ClientSize );
             }
             return image;
         }
