@@ -52,7 +52,9 @@ namespace CaesarsPalaceBJ {
         /// reads the PredictedDeckStr it sets.
         /// </summary>
         private void timerCapture_Tick( object sender, EventArgs e ) {
+            Image shown = pictureBoxCapturedImage.Image;
             pictureBoxCapturedImage.Image = Front_.CaptureScreen( checkBoxShowGrid.Checked );
+            shown?.Dispose();
             Front_.MatchingTemplates();
             Front_.UpdateStatus();
             textBoxCardCount.Text = Front_.GetCardCountString();

@@ -228,7 +228,10 @@ namespace CaesarsPalaceBJ {
 		// 画像を取得
 		public Bitmap CaptureScreen(bool drawGrid) {
             // Grid lines go on a copy, so CapturedImage stays unmarked for template matching.
-            CapturedImage = ResizeImage( CaptureForm.CaptureScreen(), new Size( 160, 144 ) );
+            using( Bitmap screen = CaptureForm.CaptureScreen() ) {
+                CapturedImage.Dispose();
+                CapturedImage = ResizeImage( screen, new Size( 160, 144 ) );
+            }
             Bitmap ret = new Bitmap( CapturedImage );
 
             if( drawGrid ) {
@@ -241,6 +244,8 @@ namespace CaesarsPalaceBJ {
                 for( int j = 0; j < 18; j++ ) {
                     g.DrawLine( p, 0, j * 8, CapturedImage.Width, j * 8 );
                 }
+                p.Dispose();
+                g.Dispose();
             }
             return ret;
         }

@@ -26,10 +26,12 @@ namespace CaesarsPalaceBJ.Tests {
         }
 
         [Fact]
-        public void CaptureIsScaledTo160x144TakingEverySecondPixelOfADoubleSizeRegion() {
+        public void CaptureIsScaledTo160x144TakingEverySecondPixelOfADoubleSizeRegionAndReleasesThePrevious() {
             var front = new Front();
             front.CaptureForm.ClientSize = new Size( 320, 288 );
+            Bitmap previous = front.CapturedImage;
             front.CaptureScreen( true );
+            Assert.Throws<ArgumentException>( () => previous.Width );
             Assert.Equal( new Size( 160, 144 ), front.CapturedImage.Size );
 
             var src = new Bitmap( 320, 288 );
