@@ -239,10 +239,10 @@ namespace CaesarsPalaceBJ {
                 Pen p = new Pen( Color.Red );
             
                 for( int i = 0; i < 20; i++ ) {
-                    g.DrawLine( p, i * 8, 0, i * 8, CapturedImage.Height );
+                    g.DrawLine( p, i * TemplateSize, 0, i * TemplateSize, CapturedImage.Height );
                 }
                 for( int j = 0; j < 18; j++ ) {
-                    g.DrawLine( p, 0, j * 8, CapturedImage.Width, j * 8 );
+                    g.DrawLine( p, 0, j * TemplateSize, CapturedImage.Width, j * TemplateSize );
                 }
                 p.Dispose();
                 g.Dispose();
