@@ -165,7 +165,6 @@ namespace CaesarsPalaceBJ {
             CardsCount = new int[14];
 
             Predictor = new CardPredictor();
-            PredictedDeckStr = "";
             DeckCardsStr = "";
             GameCardsStr = "";
             // An empty PredictedDeckStr means no single deck has been identified yet.
