@@ -259,8 +259,8 @@ namespace CaesarsPalaceBJ {
             if( srcSize != destSize ) {
                 Bitmap image = new Bitmap( destSize.Width, destSize.Height );
                 SizeF scale = new SizeF(
-                    (float)srcSize.Width/(float)destSize.Width,
-                    (float)srcSize.Height/(float)destSize.Height
+                    (float)srcSize.Width/destSize.Width,
+                    (float)srcSize.Height/destSize.Height
                 );
                 for( int i = 0; i < destSize.Height; i++ ) {
                     for( int j = 0; j < destSize.Width; j++ ) {
@@ -605,7 +605,7 @@ namespace CaesarsPalaceBJ {
             for( int i = 22 - mycards; i < 14; i++ ) {
                 bustCard += 4 - this.CardsCount[i];
             }
-            return (double)bustCard / (double)OTC;
+            return (double)bustCard / OTC;
         }
         /// <summary>
         /// Same as GetMyBustRate, but for the left hand of a split (CardsNow2).
@@ -636,7 +636,7 @@ namespace CaesarsPalaceBJ {
             for( int i = 22 - mycards; i < 14; i++ ) {
                 bustCard += 4 - this.CardsCount[i];
             }
-            return (double)bustCard / (double)OTC;
+            return (double)bustCard / OTC;
         }
 
         /// <summary>
