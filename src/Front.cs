@@ -590,11 +590,11 @@ namespace CaesarsPalaceBJ {
             if( mycards > 21 )  return -1.0;
 
             // Only ranks 1 to 13 are removed, so face-down cards stay in the unseen pool.
-            int OTC = 52;
+            int unseenCards = 52;
             for( count = 1; count < 14; count++ ) {
-                OTC -= this.CardsCount[count];
+                unseenCards -= this.CardsCount[count];
             }
-            if( OTC <= 0 ) {
+            if( unseenCards <= 0 ) {
                 // おかしい
                 return 0.0;
             }
@@ -605,7 +605,7 @@ namespace CaesarsPalaceBJ {
             for( int i = 22 - mycards; i < 14; i++ ) {
                 bustCard += 4 - this.CardsCount[i];
             }
-            return (double)bustCard / OTC;
+            return (double)bustCard / unseenCards;
         }
         /// <summary>
         /// Same as GetMyBustRate, but for the left hand of a split (CardsNow2).
@@ -623,11 +623,11 @@ namespace CaesarsPalaceBJ {
             if( mycards == 21 ) return 1.0;
             if( mycards > 21 )  return -1.0;
 
-            int OTC = 52;
+            int unseenCards = 52;
             for( count = 1; count < 14; count++ ) {
-                OTC -= this.CardsCount[count];
+                unseenCards -= this.CardsCount[count];
             }
-            if( OTC <= 0 ) {
+            if( unseenCards <= 0 ) {
                 // おかしい
                 return 0.0;
             }
@@ -636,7 +636,7 @@ namespace CaesarsPalaceBJ {
             for( int i = 22 - mycards; i < 14; i++ ) {
                 bustCard += 4 - this.CardsCount[i];
             }
-            return (double)bustCard / OTC;
+            return (double)bustCard / unseenCards;
         }
 
         /// <summary>
