@@ -482,21 +482,21 @@ namespace CaesarsPalaceBJ {
                     }
                 }
                 foreach( Point pt in SplitLeftPos ) {
-                    var cardD = Matches[pt];
-                    if( cardD.StartsWith( "card" ) ) break;
+                    var cardL = Matches[pt];
+                    if( cardL.StartsWith( "card" ) ) break;
 
-                    int numD = Intize( cardD );
-                    if( numD >= 0 ) {
-                        CardsNow2[numD]++;
+                    int numL = Intize( cardL );
+                    if( numL >= 0 ) {
+                        CardsNow2[numL]++;
                     }
                 }
                 foreach( Point pt in SplitRightPos ) {
-                    var cardD = Matches[pt];
-                    if( cardD.StartsWith( "card" ) ) break;
+                    var cardR = Matches[pt];
+                    if( cardR.StartsWith( "card" ) ) break;
 
-                    int numD = Intize( cardD );
-                    if( numD >= 0 ) {
-                        CardsNow[numD]++;
+                    int numR = Intize( cardR );
+                    if( numR >= 0 ) {
+                        CardsNow[numR]++;
                     }
                 }
                 this.FieldStatus = FieldStatus.Split;
